@@ -1,0 +1,11 @@
+/*
+ * Empty genre service class, bound to IGenreService by the registry.
+ */
+using Chinook.Core.Services;
+
+namespace Chinook.Infrastructure.Services
+{
+    public class GenreService : IGenreService
+    {
+    }
+}

@@ -1,0 +1,16 @@
+/*
+ * Empty invoice service class, which the registry binds to IInvoiceService. It holds no state or
+ * logic.
+ */
+using Chinook.Core.Domain;
+using Chinook.Core.Helpers;
+using Chinook.Core.Repository;
+using Chinook.Core.Services;
+using Chinook.Core.Validation;
+
+namespace Chinook.Infrastructure.Services
+{
+    public class InvoiceService : IInvoiceService
+    {
+    }
+}
