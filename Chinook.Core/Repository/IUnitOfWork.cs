@@ -1,0 +1,7 @@
+namespace Chinook.Core.Repository
+{
+    public interface IUnitOfWork
+    {
+        void Commit();
+    }
+}

@@ -1,0 +1,6 @@
+namespace Chinook.Core.Services
+{
+    public interface IInvoiceService
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Chinook.Web.Models
+{
+    public interface IViewModelBuilder<T>
+    {
+        T Build();
+    }
+}
