@@ -25,7 +25,7 @@ namespace Chinook.Web.Models.Album
         /// </summary>
         public AlbumCreateViewModel Create(Core.Domain.Album album)
         {
-            var artists = _artistRepository.GetAll().OrderBy(a => a.Name).ToList()
+            var artists = _artistRepository.GetAll().ToList()
                 .Select(a => new SelectListItem { Value = a.ArtistId.ToString(), Text = a.Name, Selected = a.ArtistId == album.ArtistId });
             return new AlbumCreateViewModel
             {

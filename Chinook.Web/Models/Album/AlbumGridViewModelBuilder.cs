@@ -15,7 +15,6 @@ namespace Chinook.Web.Models.Album
         public IQueryable<AlbumGridItemViewModel> Build()
         {
             return _albumRepository.GetAll()
-                .OrderBy(a => a.Title)
                 .Select(a => new AlbumGridItemViewModel { AlbumId = a.AlbumId, Title = a.Title, ArtistName = a.Artist.Name });
         }
     }
