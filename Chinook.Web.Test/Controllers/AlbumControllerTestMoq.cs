@@ -17,7 +17,7 @@ namespace Chinook.Web.Test.Controllers {
             var albums = new List<AlbumGridItemViewModel>();
             // Build() must be set up before Index() runs; without a setup the mock returns a
             // default value instead of the album list.
-            gridViewModelBuilder.Setup(command => command.Build()).Returns(albums.AsQueryable());
+            gridViewModelBuilder.Setup(builder => builder.Build()).Returns(albums.AsQueryable());
 
             System.Web.Mvc.ActionResult result = controller.Index();
 
